@@ -385,7 +385,7 @@ namespace JeGen
                 document.UseCmykColor = true;
 
                 // A dokumentum alapján PDF generálása
-                MigraDoc.Rendering.PdfDocumentRenderer Renderer = new MigraDoc.Rendering.PdfDocumentRenderer(true, PdfSharp.Pdf.PdfFontEmbedding.Default);
+                MigraDoc.Rendering.PdfDocumentRenderer Renderer = new MigraDoc.Rendering.PdfDocumentRenderer();
                 Renderer.Document = document;
 
                 // Rendering happens before the licence check, so both the preview path and the
