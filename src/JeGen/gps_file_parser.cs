@@ -389,15 +389,16 @@ namespace JeGen
                     gpsInfo.Position_LAT_WGS84 = getRTValue(itemRT, "LA");
                     gpsInfo.Position_LON_WGS84 = getRTValue(itemRT, "LN");
 
-                    // Splits on '.', reads the part after it, divides by 60, truncates and joins
-                    // with a comma. Example: "47.123456" becomes "47,2057" (123456 / 60 = 2057.6).
+                    // DD.MMSSsss to decimal degrees: the degrees stay before a comma, and the minutes
+                    // and seconds after the dot become ten decimals. Example: "47.123456"
+                    // (47°12'34.56") becomes "47,2096000000".
                     string[] splitedLike_dot_e_dot_hh_mm_ss = gpsInfo.Position_LAT_WGS84.Split('.');
                     if (splitedLike_dot_e_dot_hh_mm_ss.Count() > 1)
                     {
                         double valueMM_ss;
                         if (Double.TryParse(splitedLike_dot_e_dot_hh_mm_ss[1], out valueMM_ss))
                         {
-                            gpsInfo.Position_LAT_WGS84 = (splitedLike_dot_e_dot_hh_mm_ss[0] + ',' + Math.Truncate(valueMM_ss / 60).ToString());
+                            gpsInfo.Position_LAT_WGS84 = (splitedLike_dot_e_dot_hh_mm_ss[0] + ',' + getDegreeFraction(splitedLike_dot_e_dot_hh_mm_ss[1].Length, valueMM_ss));
                         }                       
                     }
 
@@ -407,7 +408,7 @@ namespace JeGen
                         double valueMM_ss;
                         if (Double.TryParse(splitedLon_on_dot_hh_mm_ss[1], out valueMM_ss))
                         {
-                            gpsInfo.Position_LON_WGS84 = (splitedLon_on_dot_hh_mm_ss[0] + ',' + Math.Truncate(valueMM_ss / 60).ToString());
+                            gpsInfo.Position_LON_WGS84 = (splitedLon_on_dot_hh_mm_ss[0] + ',' + getDegreeFraction(splitedLon_on_dot_hh_mm_ss[1].Length, valueMM_ss));
                         }
                     }
 
@@ -480,6 +481,17 @@ namespace JeGen
                 }
 
             }
+        }
+
+        /// <summary>
+        /// The digitCount digits after the dot, MM minutes then SS.sss seconds, as ten decimals of
+        /// a degree: "123456" (12'34.56") gives "2096000000".
+        /// </summary>
+        private string getDegreeFraction(int digitCount, double valueMM_ss)
+        {
+            double minutes = valueMM_ss / Math.Pow(10, digitCount - 2);
+            double fraction = Math.Truncate(minutes) / 60 + (minutes - Math.Truncate(minutes)) * 100 / 3600;
+            return Math.Round(fraction * 1e10).ToString("0000000000");
         }
 
         /// <summary>
