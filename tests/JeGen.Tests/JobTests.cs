@@ -50,7 +50,7 @@ namespace JeGen.Tests
 
                 Panel mainPanel = Field<Panel>(form, "mainPanel");
                 string ddl = Assert.IsType<MigraDoc.Rendering.Forms.DocumentPreview>(Assert.Single(mainPanel.Controls)).Ddl;
-                foreach (string expected in new[] { "PROBA", "2011.06.27.", "2011/123", "Próba felmérés", "Kovács Péter", "12345", "Sokkia GSR2700ISX", "HUNGARY_VRS", "650123", "650125" })
+                foreach (string expected in new[] { "PROBA", "2011.06.27.", "2011/123", "Próba felmérés", "Kovács Péter", "12345", "Sokkia GSR2700ISX", "HUNGARY_VRS", "650123", "650125", "47,2096000000", "19,2801716667" })
                 {
                     Assert.Contains(expected, ddl);
                 }
