@@ -39,7 +39,8 @@ namespace JeGen.Tests
         [Fact]
         public void GpsPositionsBecomeDecimalDegrees()
         {
-            gps_file_parser.structGPSPOINTInfo[] points = SamplePoints();
+            gps_file_parser sample = Parse(File.ReadAllLines(JobTests.SamplePath));
+            gps_file_parser.structGPSPOINTInfo[] points = Points(sample);
             Assert.Equal("47,2096000000", points[0].Position_LAT_WGS84);
             Assert.Equal("19,2801716667", points[0].Position_LON_WGS84);
             Assert.Equal("47,2097222222", points[1].Position_LAT_WGS84);
@@ -49,7 +50,7 @@ namespace JeGen.Tests
             Assert.Equal("40,7583333333", west.Position_LAT_WGS84);
             Assert.Equal("-75,4879888889", west.Position_LON_WGS84);
 
-            gps_file_parser.structBASEPOINTInfo basePoint = Parse(File.ReadAllLines(JobTests.SamplePath)).gListOfGPSSection.OfType<gps_file_parser.structBASEPOINTInfo>().Single();
+            gps_file_parser.structBASEPOINTInfo basePoint = sample.gListOfGPSSection.OfType<gps_file_parser.structBASEPOINTInfo>().Single();
             Assert.Equal("47.301234560000", basePoint.Position_LAT_WGS84);
         }
 
