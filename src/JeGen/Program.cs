@@ -10,7 +10,7 @@ namespace JeGen
         [STAThread]
         static void Main()
         {
-            // PDFsharp finds no system fonts on every platform; this resolver ships with it.
+            // PDFsharp 6 finds no system fonts on Linux; this resolver ships with the package.
             PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
 
             Application.EnableVisualStyles();
