@@ -697,13 +697,13 @@ namespace JeGen
                 row.Cells[3].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[3].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
-                string tmpStr4 = gpsPoint.STK_delta_x;
+                string tmpStr4 = gpsPoint.STK_delta_y;
                 row.Cells[4].AddParagraph(tmpStr4);
                 row.Cells[4].Format.Font.Bold = false;
                 row.Cells[4].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Cells[4].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
-                string tmpStr5 = gpsPoint.STK_delta_y;
+                string tmpStr5 = gpsPoint.STK_delta_x;
                 row.Cells[5].AddParagraph(tmpStr5);
                 row.Cells[5].Format.Font.Bold = false;
                 row.Cells[5].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;

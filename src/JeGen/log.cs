@@ -17,10 +17,12 @@ namespace JeGen
             {
                 // The file is opened in append mode and closed again on each call, so no handle
                 // stays open between messages.
-                StreamWriter sw = new StreamWriter(dataPath, true);
-                sw.WriteLine(DateTime.Now.ToString() + " : " + messageText);
-                sw.Flush();
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(dataPath, true))
+                {
+                    sw.WriteLine(DateTime.Now.ToString() + " : " + messageText);
+                    sw.Flush();
+                    sw.Close();
+                }
             }
             catch (Exception ex)
             {

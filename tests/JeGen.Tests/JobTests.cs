@@ -54,6 +54,10 @@ namespace JeGen.Tests
                 {
                     Assert.Contains(expected, ddl);
                 }
+
+                // Stake-out deviations follow their headers: delta y (0.020), then delta x (0.010).
+                string stakeOutRow = ddl.Substring(ddl.IndexOf("X: 234570.010") + "X: 234570.010".Length);
+                Assert.True(stakeOutRow.IndexOf("0.020") < stakeOutRow.IndexOf("0.010"));
             }
         }
 
