@@ -346,10 +346,10 @@ namespace JeGen
 
             if (strToken[0] != 'G') { return false; } //no "G"
 
-            string fix = strToken.Substring(1, strToken.Length-1);
+            string suffix = strToken.Substring(1, strToken.Length-1);
             gx = 0;
 
-            sResult = Int32.TryParse(fix, out gx);
+            sResult = Int32.TryParse(suffix, out gx);
             return sResult;
         }
 
@@ -360,7 +360,7 @@ namespace JeGen
         {
             // Stream name from the MO record, used for base points until a GPS record supplies its
             // own.
-            string strRTK_and__subtype = getRTFieldValue("MO", "--RTK Method:", "Network:", false);
+            string baseStreamName = getRTFieldValue("MO", "--RTK Method:", "Network:", false);
 
             //Extract all valid rows
             gListOfGPSSection.Clear();
@@ -392,23 +392,23 @@ namespace JeGen
                     // DD.MMSSsss to decimal degrees: the degrees stay before a comma, and the minutes
                     // and seconds after the dot become ten decimals. Example: "47.123456"
                     // (47°12'34.56") becomes "47,2096000000".
-                    string[] splitedLike_dot_e_dot_hh_mm_ss = gpsInfo.Position_LAT_WGS84.Split('.');
-                    if (splitedLike_dot_e_dot_hh_mm_ss.Count() > 1)
+                    string[] latParts = gpsInfo.Position_LAT_WGS84.Split('.');
+                    if (latParts.Count() > 1)
                     {
                         double valueMM_ss;
-                        if (Double.TryParse(splitedLike_dot_e_dot_hh_mm_ss[1], out valueMM_ss))
+                        if (Double.TryParse(latParts[1], out valueMM_ss))
                         {
-                            gpsInfo.Position_LAT_WGS84 = (splitedLike_dot_e_dot_hh_mm_ss[0] + ',' + getDegreeFraction(splitedLike_dot_e_dot_hh_mm_ss[1].Length, valueMM_ss));
+                            gpsInfo.Position_LAT_WGS84 = (latParts[0] + ',' + getDegreeFraction(latParts[1].Length, valueMM_ss));
                         }                       
                     }
 
-                    string[] splitedLon_on_dot_hh_mm_ss = gpsInfo.Position_LON_WGS84.Split('.');
-                    if (splitedLon_on_dot_hh_mm_ss.Count() > 1)
+                    string[] lonParts = gpsInfo.Position_LON_WGS84.Split('.');
+                    if (lonParts.Count() > 1)
                     {
                         double valueMM_ss;
-                        if (Double.TryParse(splitedLon_on_dot_hh_mm_ss[1], out valueMM_ss))
+                        if (Double.TryParse(lonParts[1], out valueMM_ss))
                         {
-                            gpsInfo.Position_LON_WGS84 = (splitedLon_on_dot_hh_mm_ss[0] + ',' + getDegreeFraction(splitedLon_on_dot_hh_mm_ss[1].Length, valueMM_ss));
+                            gpsInfo.Position_LON_WGS84 = (lonParts[0] + ',' + getDegreeFraction(lonParts[1].Length, valueMM_ss));
                         }
                     }
 
@@ -423,7 +423,7 @@ namespace JeGen
                     // points that follow it.
                     if (gpsInfo.StreamName != "-")
                     {
-                        strRTK_and__subtype = gpsInfo.StreamName;
+                        baseStreamName = gpsInfo.StreamName;
                     }
 
                     // Kept as 1 when "--Valid Readings:" is missing, since getEPOCHValue returns 1
@@ -476,7 +476,7 @@ namespace JeGen
                     baseInfo.Position_H_WGS84 = getRTValue(itemRT, "EL");
                     // A base point gets the stream name of the most recent GPS record before it,
                     // or the MO value, so file order decides it.
-                    baseInfo.StreamName = strRTK_and__subtype;
+                    baseInfo.StreamName = baseStreamName;
                     gListOfGPSSection.Add(baseInfo);
                 }
 
@@ -515,8 +515,8 @@ namespace JeGen
                     }
                 }
                 
-                string realVue = Math.Round(dObj, 3).ToString("0.000");
-                return realVue;
+                string roundedValue = Math.Round(dObj, 3).ToString("0.000");
+                return roundedValue;
 
             }
             catch
@@ -532,11 +532,11 @@ namespace JeGen
         public List<string> getItemRTRows( structParsedRT itemRT, string fieldStarterStr)
         {
             List<string> sSum = new List<string>();
-            foreach (string once in itemRT.fieldLines)
+            foreach (string line in itemRT.fieldLines)
             {
-                if (once.StartsWith(fieldStarterStr))
+                if (line.StartsWith(fieldStarterStr))
                 {
-                    string subString = once.Substring(fieldStarterStr.Length, once.Length - fieldStarterStr.Length);
+                    string subString = line.Substring(fieldStarterStr.Length, line.Length - fieldStarterStr.Length);
                     sSum.Add(subString.Trim());
                 }
             }
@@ -560,73 +560,73 @@ namespace JeGen
             List<string> CTSD0 = getItemRTRows(itemRT, "--CTSD0:");
             List<string> CTSD1 = getItemRTRows(itemRT, "--CTSD1:");
 
-            string[] headerTokensA1 = new string[20];
-            string[] headerValuesA1 = new string[20];
+            string[] headerTokens = new string[20];
+            string[] headerValues = new string[20];
             string[] headerTokensA2 = new string[20];
             string[] headerValuesA2 = new string[20];
 
             string headerPlus = "";
             string headerValPlus = "";
-            foreach (string once in CTSD0)
+            foreach (string line in CTSD0)
             {
-                if (once.Length > 0)
+                if (line.Length > 0)
                 {
-                    if (!once.Any(c => char.IsDigit(c)))
+                    if (!line.Any(c => char.IsDigit(c)))
                     {
-                        headerPlus = headerPlus + once;
+                        headerPlus = headerPlus + line;
                     }
                     else
                     {
-                        headerValPlus = headerValPlus + once;
+                        headerValPlus = headerValPlus + line;
                     }
                 }
             }
 
-            foreach (string once in CTSD1)
+            foreach (string line in CTSD1)
             {
-                if (once.Length > 0)
+                if (line.Length > 0)
                 {
-                    if (!once.Any(c => char.IsDigit(c)))
+                    if (!line.Any(c => char.IsDigit(c)))
                     {
-                        headerPlus = headerPlus + once;
+                        headerPlus = headerPlus + line;
                     }
                     else
                     {
-                        headerValPlus = headerValPlus + once;
+                        headerValPlus = headerValPlus + line;
                     }
                 }
             }
 
-            headerTokensA1 = headerPlus.Split(','); //Stake Nor,Stake Eas,Delta X,Delta Y,Cut,-
-            headerValuesA1 = headerValPlus.Split(',');
+            headerTokens = headerPlus.Split(','); //Stake Nor,Stake Eas,Delta X,Delta Y,Cut,-
+            headerValues = headerValPlus.Split(',');
 
-            int posStakeX = Array.IndexOf(headerTokensA1, "Stake Nor");
-            int posStakeY = Array.IndexOf(headerTokensA1, "Stake Eas");
+            int posStakeX = Array.IndexOf(headerTokens, "Stake Nor");
+            int posStakeY = Array.IndexOf(headerTokens, "Stake Eas");
 
-            int posSTK_delta_x = Array.IndexOf(headerTokensA1, "Delta X");
-            int posSTK_delta_y = Array.IndexOf(headerTokensA1, "Delta Y");
+            int posSTK_delta_x = Array.IndexOf(headerTokens, "Delta X");
+            int posSTK_delta_y = Array.IndexOf(headerTokens, "Delta Y");
             
-            int posSTK_delta_cut_fill_h = Array.IndexOf(headerTokensA1, "Cut");
-            int posSTK_delta_fill_h = Array.IndexOf(headerTokensA1, "Fill");
+            int posSTK_delta_cut_h = Array.IndexOf(headerTokens, "Cut");
+            int posSTK_delta_fill_h = Array.IndexOf(headerTokens, "Fill");
 
             // A column is used only when a value exists at the same position.
-            if (posStakeX >= 0 && headerValuesA1.Count() >= (posStakeX + 1)) { STK_X = headerValuesA1[posStakeX]; }
-            if (posStakeY >= 0 && headerValuesA1.Count() >= (posStakeY + 1)) { STK_Y = headerValuesA1[posStakeY]; }
+            if (posStakeX >= 0 && headerValues.Count() >= (posStakeX + 1)) { STK_X = headerValues[posStakeX]; }
+            if (posStakeY >= 0 && headerValues.Count() >= (posStakeY + 1)) { STK_Y = headerValues[posStakeY]; }
 
-            if (posSTK_delta_x >= 0 && headerValuesA1.Count() >= (posSTK_delta_x + 1)) { STK_delta_x = headerValuesA1[posSTK_delta_x]; }
-            if (posSTK_delta_y >= 0 && headerValuesA1.Count() >= (posSTK_delta_y + 1)) { STK_delta_y = headerValuesA1[posSTK_delta_y]; }
+            if (posSTK_delta_x >= 0 && headerValues.Count() >= (posSTK_delta_x + 1)) { STK_delta_x = headerValues[posSTK_delta_x]; }
+            if (posSTK_delta_y >= 0 && headerValues.Count() >= (posSTK_delta_y + 1)) { STK_delta_y = headerValues[posSTK_delta_y]; }
 
-            if (posSTK_delta_cut_fill_h >= 0 && headerValuesA1.Count() >= (posSTK_delta_cut_fill_h + 1))
+            if (posSTK_delta_cut_h >= 0 && headerValues.Count() >= (posSTK_delta_cut_h + 1))
             {
                 // A cut is prefixed with '-'. When the cut value is empty, a Fill value is used
                 // with '+'; if neither exists the result is "-".
-                STK_delta_h = '-'+ headerValuesA1[posSTK_delta_cut_fill_h];
+                STK_delta_h = '-'+ headerValues[posSTK_delta_cut_h];
 
-                if (headerValuesA1[posSTK_delta_cut_fill_h] == "")
+                if (headerValues[posSTK_delta_cut_h] == "")
                 {
-                    if (posSTK_delta_fill_h >= 0 && headerValuesA1.Count() >= (posSTK_delta_fill_h + 1))
+                    if (posSTK_delta_fill_h >= 0 && headerValues.Count() >= (posSTK_delta_fill_h + 1))
                     {
-                        STK_delta_h = '+' + headerValuesA1[posSTK_delta_fill_h];
+                        STK_delta_h = '+' + headerValues[posSTK_delta_fill_h];
                     }
                 }
             }
@@ -641,11 +641,11 @@ namespace JeGen
             try
             {//"Valid Readings:   1 of 4"
                 int retValue = 1;
-                int indexOfThe = strValidReading.IndexOf("of");
+                int ofIndex = strValidReading.IndexOf("of");
 
-                if (indexOfThe > 0)
+                if (ofIndex > 0)
                 {
-                    var result = strValidReading.Substring(0, indexOfThe);
+                    var result = strValidReading.Substring(0, ofIndex);
                     result = result.Trim();
                     if (result.Length > 0)
                     {
@@ -683,11 +683,11 @@ namespace JeGen
             string result = "-";
 
             string[] s = itemRT.RTLine.Split(gRTDelimiter);
-            foreach (string once in s)
+            foreach (string field in s)
             {
-                if (once.StartsWith(Key))
+                if (field.StartsWith(Key))
                 {
-                    string subString = once.Substring(Key.Length, once.Length - Key.Length);
+                    string subString = field.Substring(Key.Length, field.Length - Key.Length);
                     return subString.Trim();
                 }
             }
@@ -733,14 +733,14 @@ namespace JeGen
         public string getRTFieldValue(structParsedRT itemRT, string fieldStarterStr, string Key, Boolean getFullAfterFirstFieldStarter)
         {
             string result = "-";
-            foreach (string once in itemRT.fieldLines)
+            foreach (string line in itemRT.fieldLines)
             {
-                if (once.StartsWith(fieldStarterStr))
+                if (line.StartsWith(fieldStarterStr))
                 {
-                    var parts = once.Split(gRTDelimiter);
+                    var parts = line.Split(gRTDelimiter);
                     if (getFullAfterFirstFieldStarter)
                     {
-                        string subString = once.Trim();
+                        string subString = line.Trim();
                         subString = subString.Substring(fieldStarterStr.Length, subString.Trim().Length - fieldStarterStr.Length);
                         return subString.Trim();
                     }
@@ -765,9 +765,9 @@ namespace JeGen
         public int getRTLineIndex(structParsedRT itemRT, string fieldStarterStr)
         {//Returns with a -1 if not found
             int retIndex = 0;
-            foreach (string once in itemRT.fieldLines)
+            foreach (string line in itemRT.fieldLines)
             {
-                if (once.StartsWith(fieldStarterStr))
+                if (line.StartsWith(fieldStarterStr))
                 {
                     return retIndex;
                 }
