@@ -235,7 +235,6 @@ namespace JeGen
             int numberOfLine = 0;
 
             //Get all token line
-            numberOfLine = 0;
             foreach (string RTLine in gFullListString) 
             {
                 numberOfLine++;
@@ -317,7 +316,7 @@ namespace JeGen
             if (tb_VITEL == "-") { tb_VITEL = getRTFieldValue("MO", "--JAVITEL LICENSZ:", "--JAVITEL LICENSZ:", false); }
 
             // True when at least one record line was found, even if no header field could be read.
-            return (nRTTokenCount > 0 ? true : false);
+            return nRTTokenCount > 0;
         }
 
         /// <summary>
@@ -347,7 +346,6 @@ namespace JeGen
             if (strToken[0] != 'G') { return false; } //no "G"
 
             string suffix = strToken.Substring(1, strToken.Length-1);
-            gx = 0;
 
             sResult = Int32.TryParse(suffix, out gx);
             return sResult;
@@ -426,9 +424,7 @@ namespace JeGen
                         baseStreamName = gpsInfo.StreamName;
                     }
 
-                    // Kept as 1 when "--Valid Readings:" is missing, since getEPOCHValue returns 1
-                    // for "-".
-                    gpsInfo.EPOCH = 1;
+                    // getEPOCHValue returns 1 when "--Valid Readings:" is missing ("-").
                     string strValidReadings = getRTFieldValue(itemRT, "--Valid Readings:", "--Valid Readings:", false);
                     gpsInfo.EPOCH = getEPOCHValue(strValidReadings);
 
@@ -560,11 +556,6 @@ namespace JeGen
             List<string> CTSD0 = getItemRTRows(itemRT, "--CTSD0:");
             List<string> CTSD1 = getItemRTRows(itemRT, "--CTSD1:");
 
-            string[] headerTokens = new string[20];
-            string[] headerValues = new string[20];
-            string[] headerTokensA2 = new string[20];
-            string[] headerValuesA2 = new string[20];
-
             string headerPlus = "";
             string headerValPlus = "";
             foreach (string line in CTSD0)
@@ -597,8 +588,8 @@ namespace JeGen
                 }
             }
 
-            headerTokens = headerPlus.Split(','); //Stake Nor,Stake Eas,Delta X,Delta Y,Cut,-
-            headerValues = headerValPlus.Split(',');
+            string[] headerTokens = headerPlus.Split(','); //Stake Nor,Stake Eas,Delta X,Delta Y,Cut,-
+            string[] headerValues = headerValPlus.Split(',');
 
             int posStakeX = Array.IndexOf(headerTokens, "Stake Nor");
             int posStakeY = Array.IndexOf(headerTokens, "Stake Eas");
@@ -741,7 +732,7 @@ namespace JeGen
                     if (getFullAfterFirstFieldStarter)
                     {
                         string subString = line.Trim();
-                        subString = subString.Substring(fieldStarterStr.Length, subString.Trim().Length - fieldStarterStr.Length);
+                        subString = subString.Substring(fieldStarterStr.Length, subString.Length - fieldStarterStr.Length);
                         return subString.Trim();
                     }
 
@@ -750,7 +741,7 @@ namespace JeGen
                         if (onePart.Trim().StartsWith(Key))
                         {
                             string subString = onePart.Trim();
-                            subString = subString.Substring(Key.Length, subString.Trim().Length - Key.Length);
+                            subString = subString.Substring(Key.Length, subString.Length - Key.Length);
                             return subString.Trim();
                         }
                     }
