@@ -22,7 +22,6 @@ namespace JeGen
             InitializeComponent();
             
             this.Text = globalvariables.softwareName + "   " + globalvariables.AssemblyVersion;
-            this.Text = this.Text;
 
             this.WindowState = FormWindowState.Maximized;
 
@@ -338,9 +337,7 @@ namespace JeGen
                 row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 
-                string viteliidStr = my_gps_file_parser.tb_VITEL;
-
-                row.Cells[1].AddParagraph(viteliidStr);
+                row.Cells[1].AddParagraph(my_gps_file_parser.tb_VITEL);
                 row.Cells[0].Format.Font.Bold = false;
                 row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
@@ -683,34 +680,29 @@ namespace JeGen
                 row.Format.Font.Bold = true;
                 row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
 
-                string tmpStr2 = gpsPoint.STK_ID;
-                row.Cells[2].AddParagraph(tmpStr2);
+                row.Cells[2].AddParagraph(gpsPoint.STK_ID);
                 row.Cells[2].Format.Font.Bold = false;
                 row.Cells[2].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Cells[2].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
                 // The target position shows only Y and X. No height is listed for the staked
                 // target.
-                string tmpStr3 = tmpStr = "Y: " + gpsPoint.STK_Y + "\nX: " + gpsPoint.STK_X;
-                row.Cells[3].AddParagraph(tmpStr3);
+                row.Cells[3].AddParagraph("Y: " + gpsPoint.STK_Y + "\nX: " + gpsPoint.STK_X);
                 row.Cells[3].Format.Font.Bold = false;
                 row.Cells[3].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[3].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
-                string tmpStr4 = gpsPoint.STK_delta_y;
-                row.Cells[4].AddParagraph(tmpStr4);
+                row.Cells[4].AddParagraph(gpsPoint.STK_delta_y);
                 row.Cells[4].Format.Font.Bold = false;
                 row.Cells[4].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Cells[4].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
-                string tmpStr5 = gpsPoint.STK_delta_x;
-                row.Cells[5].AddParagraph(tmpStr5);
+                row.Cells[5].AddParagraph(gpsPoint.STK_delta_x);
                 row.Cells[5].Format.Font.Bold = false;
                 row.Cells[5].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Cells[5].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
-                string tmpStr6 = gpsPoint.STK_delta_h;
-                row.Cells[6].AddParagraph(tmpStr6);
+                row.Cells[6].AddParagraph(gpsPoint.STK_delta_h);
                 row.Cells[6].Format.Font.Bold = false;
                 row.Cells[6].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Cells[6].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
@@ -743,7 +735,7 @@ namespace JeGen
             MigraDoc.DocumentObjectModel.Tables.Row row;
 
 
-            if(firstBase == true)
+            if (firstBase)
             {
                 row = certsTable.AddRow();
                 row.HeadingFormat = true;
