@@ -716,20 +716,20 @@ namespace JeGen
         private void createBPTable(MigraDoc.DocumentObjectModel.Section section, gps_file_parser.structBASEPOINTInfo baseStation, bool firstBase)
         {
             // Bázis
-            MigraDoc.DocumentObjectModel.Tables.Table certsTable;
-            certsTable = section.AddTable();
-            certsTable.Style = "Table_GPS";
-            certsTable.Borders.Visible = true;
-            certsTable.Borders.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
-            certsTable.Borders.Width = 0.25;
-            certsTable.Rows.LeftIndent = 5;
+            MigraDoc.DocumentObjectModel.Tables.Table baseTable;
+            baseTable = section.AddTable();
+            baseTable.Style = "Table_GPS";
+            baseTable.Borders.Visible = true;
+            baseTable.Borders.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+            baseTable.Borders.Width = 0.25;
+            baseTable.Rows.LeftIndent = 5;
 
 
             MigraDoc.DocumentObjectModel.Tables.Column tableColumn;
-            tableColumn = certsTable.AddColumn("4cm");
+            tableColumn = baseTable.AddColumn("4cm");
             tableColumn.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
 
-            tableColumn = certsTable.AddColumn("10cm");
+            tableColumn = baseTable.AddColumn("10cm");
             tableColumn.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
 
             MigraDoc.DocumentObjectModel.Tables.Row row;
@@ -737,7 +737,7 @@ namespace JeGen
 
             if (firstBase)
             {
-                row = certsTable.AddRow();
+                row = baseTable.AddRow();
                 row.HeadingFormat = true;
                 row.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Format.Font.Bold = true;
@@ -747,7 +747,7 @@ namespace JeGen
                 row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 
-                row = certsTable.AddRow();
+                row = baseTable.AddRow();
                 row.HeadingFormat = true;
                 row.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Format.Font.Bold = true;
@@ -757,7 +757,7 @@ namespace JeGen
                 row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
             }
-                row = certsTable.AddRow();
+                row = baseTable.AddRow();
                 // The base name row is marked as a heading, so together with the title rows it
                 // repeats if this table spans pages.
                 row.HeadingFormat = true;
@@ -780,13 +780,13 @@ namespace JeGen
                 }
                 // The three WGS84 rows below are placed in the second column, under the "Bázis:"
                 // label.
-                row = certsTable.AddRow();
+                row = baseTable.AddRow();
                 row.Cells[1].AddParagraph("Pozíció WGS84");
                 row.Cells[1].Format.Font.Bold = true;
                 row.Cells[1].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[1].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
-                row = certsTable.AddRow();
+                row = baseTable.AddRow();
                 row.HeadingFormat = false;
                 row.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Format.Font.Bold = true;
@@ -796,7 +796,7 @@ namespace JeGen
                 row.Cells[1].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[1].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
-                row = certsTable.AddRow();
+                row = baseTable.AddRow();
                 row.HeadingFormat = false;
                 row.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Format.Font.Bold = true;
@@ -806,7 +806,7 @@ namespace JeGen
                 row.Cells[1].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
                 row.Cells[1].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
-                row = certsTable.AddRow();
+                row = baseTable.AddRow();
                 row.HeadingFormat = false;
                 row.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
                 row.Format.Font.Bold = true;
@@ -817,7 +817,7 @@ namespace JeGen
                 row.Cells[1].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
                 // This trailing empty row adds spacing before the point table that follows.
-                row = certsTable.AddRow();
+                row = baseTable.AddRow();
         }
 
         /// <summary>
